@@ -61,6 +61,18 @@ namespace WoDalmanac.Data
     }
 
 
+    public class City
+    {
+        public string Name { get; set; }
+    }
+
+
+    public class Country
+    {
+        public string Name { get; set; }
+    }
+
+
     public class TimeZone
     {
         public string Name { get; set; }
